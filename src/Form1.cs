@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using RootPro.RootProCAD;
+using LayoutEventArgs = RootPro.RootProCAD.LayoutEventArgs;
+using LayoutEventHandler = RootPro.RootProCAD.LayoutEventHandler;
 
 namespace RCAddInEventCS
 {

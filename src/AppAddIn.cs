@@ -1,4 +1,3 @@
-using System;
 using RootPro.RootProCAD;
 
 namespace RCAddInEventCS

@@ -100,14 +100,23 @@ namespace RCAddInEventCS
         }
 
         /// <summary>
+        /// Unticks every event when the window closes, so that AfterCheck detaches each handler
+        /// and the application neither keeps this window nor asks before its saves any more.
+        /// </summary>
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            foreach (TreeNode node in eventTreeView.Nodes[0].Nodes)
+                node.Checked = false;
+        }
+
+        /// <summary>
         /// Unlike the other handlers, this one appends only the label, with no document or item
         /// name.
         /// </summary>
         void app_ApplicationQuit(object sender, EventArgs e)
         {
-            // The application can raise events after this window has been closed, because nothing
-            // in this class removes the handlers when it closes. Appending to a disposed TextBox
-            // would throw, so every handler checks IsDisposed first.
+            // Closing this window removes the handlers (see Form1_FormClosed). Appending to a
+            // disposed TextBox would throw, so every handler also checks IsDisposed first.
             if (!eventTextBox.IsDisposed)
                 eventTextBox.AppendText("Application.ApplicationQuit : ");
         }
@@ -558,8 +567,8 @@ namespace RCAddInEventCS
                     else
                         app.DocumentAfterSave -= new DocumentEventHandler(app_DocumentAfterSave);
                     break;
-                // Unticking this node is the only way to save without the confirmation box,
-                // because the handler that can cancel the save is then detached.
+                // Unticking this node, or closing the window, is the only way to save without the
+                // confirmation box, because the handler that can cancel the save is then detached.
                 case "DocumentBeforeSave":
                     if (e.Node.Checked)
                         app.DocumentBeforeSave += new DocumentBeforeSaveEventHandler(app_DocumentBeforeSave);

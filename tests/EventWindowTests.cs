@@ -61,8 +61,9 @@ namespace RCAddInEventCS.Tests
 
         /// <summary>
         /// Answers the next Yes/No box that opens, from a timer that ticks in the box's own loop.
+        /// Disposing the returned timer stops it when no box opens.
         /// </summary>
-        static void Answer(DialogResult answer)
+        static Timer Answer(DialogResult answer)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
@@ -74,6 +75,7 @@ namespace RCAddInEventCS.Tests
                 box.DialogResult = answer;
             };
             timer.Start();
+            return timer;
         }
 
         [Fact]
@@ -162,7 +164,14 @@ namespace RCAddInEventCS.Tests
             form.Close();
             Assert.True(log.IsDisposed);
             RaiseEach();
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            using (Answer(DialogResult.No))
+                Program.Perform(addIn, "DocumentBeforeSave 図面1");
+            Console.SetOut(console);
             Program.Perform(addIn, "ApplicationQuit");
+            Assert.Equal("saved 図面1" + NL, output.ToString());
             Assert.Equal("Application.LayerAdded : 壁" + NL, log.Text);
         }
     }

@@ -567,7 +567,7 @@ namespace RCAddInEventCS
                     else
                         app.DocumentAfterSave -= new DocumentEventHandler(app_DocumentAfterSave);
                     break;
-                // Unticking this node, or closing the window, is the only way to save without the
+                // Unticking this node, or closing the window, lets a save go ahead without the
                 // confirmation box, because the handler that can cancel the save is then detached.
                 case "DocumentBeforeSave":
                     if (e.Node.Checked)

@@ -8,12 +8,15 @@ using LayoutEventHandler = RootPro.RootProCAD.LayoutEventHandler;
 
 namespace RCAddInEventCS
 {
+    /// <summary>
+    /// Window that lets the user tick which application events to watch and writes one line per
+    /// raised event into eventTextBox.
+    /// </summary>
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Window that lets the user tick which application events to watch and writes one line per
-        /// raised event into eventTextBox. The app reference is used only to add and remove
-        /// handlers, so it must be set before any tree node is checked.
+        /// The app reference is used only to add and remove handlers, so it must be set before any
+        /// tree node is checked.
         /// </summary>
         AppAddIn app;
         /// <summary>

@@ -9,8 +9,8 @@ using Xunit;
 namespace RCAddInEventCS.Tests
 {
     /// <summary>
-    /// One test a job of ../shared/JOBS.md: each starts AppAddIn as the stand-in host does, reads
-    /// Form1's tree and log, and raises events through the host's Perform.
+    /// One test for each thing the add-in does: each starts AppAddIn as the stand-in host does,
+    /// reads Form1's tree and log, and raises events through the host's Perform.
     /// </summary>
     public class EventWindowTests
     {
